@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GestoreBet : MonoBehaviour {
+
+    public int fortunavalue;
+}
