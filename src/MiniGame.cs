@@ -36,10 +36,10 @@ public class MiniGame : MonoBehaviour {
            scelto = NGUITools.AddChild(this.gameObject, minigames[2]);
         }
         
-        // Index fortunavalue - 1 matches the prefab chosen above for levels 1 to 3.
-        scelto.transform.position = minigames[gestbet.fortunavalue - 1].transform.position;
-        scelto.transform.rotation = minigames[gestbet.fortunavalue - 1].transform.rotation;
-        scelto.transform.localScale = minigames[gestbet.fortunavalue - 1].transform.localScale;
+        // The pose comes from the prefab chosen above: levels 3 and up share minigames[2].
+        scelto.transform.position = minigames[System.Math.Min(gestbet.fortunavalue, 3) - 1].transform.position;
+        scelto.transform.rotation = minigames[System.Math.Min(gestbet.fortunavalue, 3) - 1].transform.rotation;
+        scelto.transform.localScale = minigames[System.Math.Min(gestbet.fortunavalue, 3) - 1].transform.localScale;
         mischia();
         gestbet.fortunavalue = 0;
     }
