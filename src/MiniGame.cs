@@ -21,6 +21,8 @@ public class MiniGame : MonoBehaviour {
 
     private void OnEnable()
     {
+        // With no luck set (it is reset below), no round starts and the one there stays as it is.
+        if (gestbet.fortunavalue < 1) return;
         trovatino = 0;
         trovatisi = 0;
         if (gestbet.fortunavalue == 1)

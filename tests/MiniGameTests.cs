@@ -25,6 +25,10 @@ public class MiniGameTests
         Assert.Same(minigame.transform, minigame.scelto.transform.parent);
         Assert.Equal(template.transform.position, minigame.scelto.transform.position);
         Assert.Equal((0, 0, 0), (minigame.trovatino, minigame.trovatisi, minigame.gestbet.fortunavalue));
+        GameObject round = minigame.scelto;
+        minigame.gameObject.SetActive(false);
+        minigame.gameObject.SetActive(true);
+        Assert.Same(round, minigame.scelto);
     }
 
     [Fact]
