@@ -87,7 +87,7 @@ public class opencest : MonoBehaviour
         }
 
 
-        GameObject effettoClone = (GameObject)Instantiate(effect, gameObject.transform.position, gameObject.transform.rotation);
+        GameObject effettoClone = Instantiate(effect, gameObject.transform.position, gameObject.transform.rotation);
         effettoClone.SetActive(true);
     }
 }

@@ -6,7 +6,7 @@ public static class NGUITools
     // Adds a copy of prefab under parent with its local pose reset.
     public static GameObject AddChild(GameObject parent, GameObject prefab)
     {
-        var figlio = (GameObject)Object.Instantiate(prefab, parent.transform.position, parent.transform.rotation);
+        var figlio = Object.Instantiate(prefab, parent.transform.position, parent.transform.rotation);
         figlio.transform.parent = parent.transform;
         figlio.transform.localScale = new Vector3(1, 1, 1);
         return figlio;

@@ -24,10 +24,10 @@ namespace UnityEngine
         public string name;
 
         // Copies the whole tree; a public field that points inside it points at its copy.
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
             var copie = new Dictionary<Object, Object>();
-            var copia = ((GameObject)original).Copia(copie);
+            var copia = (original as GameObject).Copia(copie);
             foreach (var coppia in copie)
             {
                 foreach (var campo in coppia.Key.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
@@ -38,7 +38,7 @@ namespace UnityEngine
             }
             copia.transform.position = position;
             copia.transform.rotation = rotation;
-            return copia;
+            return copia as T;
         }
     }
 
